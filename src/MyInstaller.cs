@@ -21,9 +21,8 @@ namespace MyInstaller
         {
             Assembly EntryAssm = Assembly.GetExecutingAssembly();
             string EntryLoc = EntryAssm.Location;
-            // Takes the folder holding this assembly, e.g. C:\App\MyInstaller.dll gives C:\App. A
-            // location without a backslash makes Remove throw.
-            string InstallPath = EntryLoc.Remove(EntryLoc.LastIndexOf("\\"));
+            // Takes the folder holding this assembly, e.g. C:\App\MyInstaller.dll gives C:\App.
+            string InstallPath = Path.GetDirectoryName(EntryLoc);
             string MSDEExePath = InstallPath + "\\MSDE\\Sql2k.exe";
 
             string RegdbaMDF = InstallPath + "\\Documents\\GSP_New.MDF";

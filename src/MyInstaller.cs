@@ -38,7 +38,9 @@ namespace MyInstaller
             if (File.Exists(MSDEExePath))
             {
                 // Setup is not awaited, so the commit step ends while it is still running.
-                Process.Start(MSDEExePath);
+                using (Process.Start(MSDEExePath))
+                {
+                }
             }
         }
 

@@ -19,10 +19,8 @@ namespace MyInstaller
 
         private void MyInstaller_Committed(object sender, InstallEventArgs e)
         {
-            Assembly EntryAssm = Assembly.GetExecutingAssembly();
-            string EntryLoc = EntryAssm.Location;
             // Takes the folder holding this assembly, e.g. C:\App\MyInstaller.dll gives C:\App.
-            string InstallPath = Path.GetDirectoryName(EntryLoc);
+            string InstallPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             string MSDEExePath = InstallPath + "\\MSDE\\Sql2k.exe";
 
             string RegdbaMDF = InstallPath + "\\Documents\\GSP_New.MDF";
